@@ -34,7 +34,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void J1_RequestArrivesIntact()
+    public void RequestArrivesIntact()
     {
         var request = Request(new byte[] { 9, 8 });
 
@@ -50,7 +50,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void J2_RequestWithAttachedHashArrivesIntact()
+    public void RequestWithAttachedHashArrivesIntact()
     {
         var request = Request(null);
 
@@ -60,7 +60,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void J3_PermissionArrivesIntact()
+    public void PermissionArrivesIntact()
     {
         var permission = new SrvPermission
         {
@@ -79,7 +79,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void J4_JobCompletedAndConfirmationArriveIntact()
+    public void JobCompletedAndConfirmationArriveIntact()
     {
         var end = new DateTime(2026, 12, 13, 11, 0, 0, DateTimeKind.Utc);
 
@@ -97,7 +97,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void J5_ArchiveAndConfirmationArriveIntact()
+    public void ArchiveAndConfirmationArriveIntact()
     {
         var archive = Pass(new GcodeArchive(42u, 7L, new byte[] { 71, 49, 10 }));
         var confirm = Pass(new ArchiveConfirm { Serial = 42u, SessionID = 7L, ArchiveReceived = true });
@@ -111,7 +111,7 @@ public class MessageTests
     }
 
     [Fact]
-    public void J6_ClientStateArrivesIntact()
+    public void ClientStateArrivesIntact()
     {
         var arrived = Pass(new ClientStateResponse { Serial = 42u, UpdFreq = 2.5 });
 
